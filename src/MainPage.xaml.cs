@@ -39,7 +39,7 @@ namespace Fennotro
                 // Cancel must be set before the first await, because the async handler returns to
                 // the WebView there and later changes are not seen.
                 e.Cancel = true;
-                await Navigation.PushAsync(new pdfPage("https://drive.google.com/viewerng/viewer?embedded=true&url=" + e.Url));
+                await Navigation.PushAsync(new pdfPage("https://drive.google.com/viewerng/viewer?embedded=true&url=" + Uri.EscapeDataString(e.Url)));
             }
         }
         void Refresh_Clicked(object sender, EventArgs e)

@@ -78,10 +78,10 @@ public class AppTests
 		webView.SendNavigating(link);
 		Assert.False(link.Cancel);
 		Assert.Same(page, navigation.CurrentPage);
-		var pdf = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, null, "http://webapp.example/نشرة 1.pdf");
+		var pdf = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, null, "http://webapp.example/get?id=7&name=نشرة 1.pdf");
 		webView.SendNavigating(pdf);
 		Assert.True(pdf.Cancel);
 		var viewer = Assert.IsType<Fennotro.pdfPage>(navigation.CurrentPage);
-		Assert.Equal("https://drive.google.com/viewerng/viewer?embedded=true&url=" + pdf.Url, Url(viewer.FindByName<WebView>("webView")));
+		Assert.Equal("https://drive.google.com/viewerng/viewer?embedded=true&url=http%3A%2F%2Fwebapp.example%2Fget%3Fid%3D7%26name%3D%D9%86%D8%B4%D8%B1%D8%A9%201.pdf", Url(viewer.FindByName<WebView>("webView")));
 	}
 }
